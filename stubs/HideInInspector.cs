@@ -1,0 +1,5 @@
+// Stand-in for Unity's HideInInspector attribute.
+namespace UnityEngine;
+
+public class HideInInspector : System.Attribute {
+}

@@ -1,0 +1,5 @@
+// Stand-in for Unity's Material: a named material.
+namespace UnityEngine;
+
+public class Material : Object {
+}

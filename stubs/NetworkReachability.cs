@@ -1,0 +1,6 @@
+// Stand-in for Unity's NetworkReachability.
+namespace UnityEngine;
+
+public enum NetworkReachability {
+	NotReachable
+}
