@@ -94,7 +94,7 @@ public static class Program {
 			break;
 		case "click":
 			var script = Engine.objects.SelectMany (o => o.components).First (c => c.GetType ().Name == member[0]);
-			script.GetType ().GetMethod (member[1]).Invoke (script, words.Length > 2 ? new object[] { int.Parse (words[2]) } : null);
+			script.GetType ().GetMethod (member[1]).Invoke (script, BindingFlags.DoNotWrapExceptions, null, words.Length > 2 ? new object[] { int.Parse (words[2]) } : null, null);
 			break;
 		case "type":
 			Engine.Find (words[1]).GetComponent<Text> ().text = words.Length > 2 ? words[2] : "";
