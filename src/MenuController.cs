@@ -165,8 +165,9 @@ public class MenuController : MonoBehaviour {
 	/// </summary>
 	void LateUpdate () {
 		UpdateCoins ();
-		// Holding D wipes every saved preference, including coins, scores and the adsRemoved flag.
-		if(Input.GetKey(KeyCode.D))
+		// In the editor, holding D wipes every saved preference, including coins, scores and the
+		// adsRemoved flag; on a device the key does nothing.
+		if(Application.isEditor && Input.GetKey(KeyCode.D))
 		{
 			PlayerPrefs.DeleteAll();
 		}

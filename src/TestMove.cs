@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Pushes the body forward every frame until its speed reaches 130 units per second.
+/// Pushes the body forward every physics step until its speed reaches 130 units per second.
 /// </summary>
 public class TestMove : MonoBehaviour {
 
@@ -18,7 +18,7 @@ public class TestMove : MonoBehaviour {
 		childTransform = childTransform.GetComponent<Transform>();
 	}
 
-	void LateUpdate () {
+	void FixedUpdate () {
 						if (rb.velocity.magnitude < 130) {
 								rb.AddForce (transform.forward * thrust);
 						}

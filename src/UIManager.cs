@@ -188,6 +188,7 @@ public class UIManager : MonoBehaviour {
 		PlayerPrefs.SetInt ("TotalCoins",PlayerPrefs.GetInt("TotalCoins")+GamePlayController.collectedCoinsCounts);
 		playerBIKEControl.reviveCounter = 0;
 		SoundManager.SM.unmute ();
+		AudioListener.volume = 1;
 		Time.timeScale = 1f;
 		
 		SoundManager.SM.buttonClick();
@@ -241,6 +242,7 @@ public class UIManager : MonoBehaviour {
 	public void RestartAfterFail()
 	{
 		SoundManager.SM.unmute ();
+		AudioListener.volume = 1;
 		Time.timeScale = 1f;
 		
 		SoundManager.SM.buttonClick();

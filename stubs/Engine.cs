@@ -1,7 +1,7 @@
 // Stand-in for the engine's own part, which the example and the tests drive: the build list of
 // scenes, loading one, and the frame: Awake, then Start, once for each new behaviour on an active
-// object, then Update and LateUpdate, then scaled time with the Invokes and coroutine steps that
-// fall due, then a level load asked for during the frame.
+// object, then FixedUpdate (one physics step a frame), Update and LateUpdate, then scaled time
+// with the Invokes and coroutine steps that fall due, then a level load asked for during the frame.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -45,6 +45,7 @@ public static class Engine {
 			b.started = true;
 			Call (b, "Start");
 		}
+		behaviours.ForEach (b => Call (b, "FixedUpdate"));
 		behaviours.ForEach (b => Call (b, "Update"));
 		behaviours.ForEach (b => Call (b, "LateUpdate"));
 		Time.time += Time.deltaTime;

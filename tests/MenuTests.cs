@@ -124,10 +124,13 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void coinsShowEveryFrameAndHoldingDWipesPreferences () {
+	public void coinsShowEveryFrameAndHoldingDWipesPreferencesInTheEditorOnly () {
 		PlayerPrefs.SetInt ("TotalCoins", 40);
 		Do ("show");
 		Assert.Equal ("40", Text ("totalCoinsText"));
+		Do ("key D");
+		Assert.Equal (40, PlayerPrefs.GetInt ("TotalCoins"));
+		Application.isEditor = true;
 		Do ("key D");
 		Assert.Empty (PlayerPrefs.saved);
 	}

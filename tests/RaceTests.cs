@@ -66,6 +66,7 @@ public class RaceTests : GameTest {
 		Do ("wait 0.1");
 		Assert.False (Active ("lvlfail"));
 		Assert.Equal ("City", Application.loadedLevelName);
+		Assert.Equal (1, AudioListener.volume);
 	}
 
 	[Fact]
@@ -93,6 +94,7 @@ public class RaceTests : GameTest {
 		Assert.Equal ("HighWay", Application.loadedLevelName);
 		Assert.True (Active ("mainscr"));
 		Assert.Equal (1, Time.timeScale);
+		Assert.Equal (1, AudioListener.volume);
 		Assert.Equal (0, playerBIKEControl.reviveCounter);
 		Do ("key Escape", "click UIManager.menu");
 		Assert.Equal ("Menu", Application.loadedLevelName);
