@@ -33,16 +33,16 @@ public class UIManager : MonoBehaviour {
 		
 		// Stores the loaded scene as a level number 1 to 4; other scene names leave the key
 		// unchanged.
-		if (Application.loadedLevelName.ToString().Equals("Island")) {
+		if (Application.loadedLevelName.Equals("Island")) {
 			PlayerPrefs.SetInt ("LevelNumeber", 1);
 		}
-		if (Application.loadedLevelName.ToString().Equals("City")) {
+		if (Application.loadedLevelName.Equals("City")) {
 			PlayerPrefs.SetInt ("LevelNumeber", 2);
 		}
-		if (Application.loadedLevelName.ToString().Equals("HighWay")) {
+		if (Application.loadedLevelName.Equals("HighWay")) {
 			PlayerPrefs.SetInt ("LevelNumeber", 3);
 		}
-		if (Application.loadedLevelName.ToString().Equals("SlumCity")) {
+		if (Application.loadedLevelName.Equals("SlumCity")) {
 			PlayerPrefs.SetInt ("LevelNumeber", 4);
 		}
 	}
@@ -53,25 +53,25 @@ public class UIManager : MonoBehaviour {
 	/// strictly higher.
 	/// </summary>
 	public void UpdateStarMENULevelSelection () {
-		if (Application.loadedLevelName.ToString ().Equals ("Island")) {
+		if (Application.loadedLevelName.Equals ("Island")) {
 			thislevelScore = GamePlayController.distanceTravelled;
 			if (thislevelScore > PlayerPrefs.GetInt ("Track1Score")) {
 				PlayerPrefs.SetInt ("Track1Score", thislevelScore);
 			}
 		}
-		if (Application.loadedLevelName.ToString ().Equals ("City")) {
+		if (Application.loadedLevelName.Equals ("City")) {
 			thislevelScore = GamePlayController.distanceTravelled;
 			if (thislevelScore > PlayerPrefs.GetInt ("Track2Score")) {
 				PlayerPrefs.SetInt ("Track2Score", thislevelScore);
 			}
 		}
-		if (Application.loadedLevelName.ToString ().Equals ("HighWay")) {
+		if (Application.loadedLevelName.Equals ("HighWay")) {
 			thislevelScore = GamePlayController.distanceTravelled;
 			if (thislevelScore > PlayerPrefs.GetInt ("Track3Score")) {
 				PlayerPrefs.SetInt ("Track3Score", thislevelScore);
 			}
 		}
-		if (Application.loadedLevelName.ToString ().Equals ("SlumCity")) {
+		if (Application.loadedLevelName.Equals ("SlumCity")) {
 			thislevelScore = GamePlayController.distanceTravelled;
 			if (thislevelScore > PlayerPrefs.GetInt ("Track4Score")) {
 				PlayerPrefs.SetInt ("Track4Score", thislevelScore);

@@ -17,7 +17,7 @@ public class UniversalManager : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		print ("EnvironmentSelect : "+PlayerPrefs.GetInt ("EnvironmentSelect").ToString ());
+		print ("EnvironmentSelect : "+PlayerPrefs.GetInt ("EnvironmentSelect"));
 		if(PlayerPrefs.GetInt("EnvironmentSelect",0)==0)
 		{
 			rainEffect.SetActive(false);
