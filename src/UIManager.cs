@@ -231,8 +231,7 @@ public class UIManager : MonoBehaviour {
 		Invoke("RestartAfterFail",4f);
 		// Cycles the weather 0, 1, 2, 0 after each failure, e.g. 2 plus 1 gives 3, which wraps to
 		// 0.
-		int a = PlayerPrefs.GetInt("EnvironmentSelect")+1 ;
-		PlayerPrefs.SetInt ("EnvironmentSelect", a);
+		PlayerPrefs.SetInt ("EnvironmentSelect", PlayerPrefs.GetInt("EnvironmentSelect")+1);
 		if(PlayerPrefs.GetInt("EnvironmentSelect") > 2)
 		{
 			PlayerPrefs.SetInt ("EnvironmentSelect", 0);
