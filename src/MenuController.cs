@@ -114,7 +114,6 @@ public class MenuController : MonoBehaviour {
 		storeBool = false;
 		quitBool = false;
 		playerBool = true;
-		quitBool = false;
 		levelBool = false;
 		storeBackGround.SetActive (false);
 		levelBackGround.SetActive (false);
@@ -203,7 +202,7 @@ public class MenuController : MonoBehaviour {
 		firstTime = false;
 		// Ages 0 to 2 in these spellings are refused: nothing is saved and the entry panel stays
 		// open.
-		if (ageTestP.text.Equals ("0") || ageTestP.text.Equals ("00") || ageTestP.text.Equals ("1") || ageTestP.text.Equals ("01") || ageTestP.text.Equals ("02") || ageTestP.text.Equals ("2") || ageTestP.text.Equals ("1")) {
+		if (ageTestP.text.Equals ("0") || ageTestP.text.Equals ("00") || ageTestP.text.Equals ("1") || ageTestP.text.Equals ("01") || ageTestP.text.Equals ("02") || ageTestP.text.Equals ("2")) {
 
 		} else {
 			PlayerPrefs.SetString ("Player Name", nameText.text);
