@@ -257,17 +257,17 @@ public class MenuController : MonoBehaviour {
 		Application.Quit();
 	}
 	
-	public void iconLink (int a) {
-		if (a == 1) {
+	public void iconLink (int icon) {
+		if (icon == 1) {
 			Application.OpenURL ("https://play.google.com/store/apps/details?id=com.highway.escape.rush.vr");
 		}
-		if (a == 2) {
+		if (icon == 2) {
 			Application.OpenURL ("https://play.google.com/store/apps/details?id=com.dordaza.vr.flying.superman");
 		}
-		if (a == 3) {
+		if (icon == 3) {
 			Application.OpenURL ("https://play.google.com/store/apps/details?id=com.dordaza.vr.bike.racing.adventure");
 		}
-		if (a == 4) {
+		if (icon == 4) {
 			Application.OpenURL ("https://play.google.com/store/apps/details?id=com.dordaza.vr.flying.car.racer");
 		}
 	}
