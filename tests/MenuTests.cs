@@ -1,4 +1,4 @@
-// The menu scene's jobs, 1 to 10 of shared/JOBS.md, and the rules they rest on.
+// The menu scene: its screens, buttons and keys, and the rules they rest on.
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// The race scenes' jobs, 11 to 19 of shared/JOBS.md, and the rules they rest on.
+// The race scenes: sound, HUD, pause, fail, weather, push and ads, and the rules they rest on.
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
